@@ -14,7 +14,7 @@ namespace UnityEngine {
 
 		/// <summary>Clones a GameObject with its own copies of its components and child transforms.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			GameObject clone = Kopie((GameObject)original);
+			GameObject clone = Clone((GameObject)original);
 			clone.name = original.name + "(Clone)";
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
@@ -22,17 +22,17 @@ namespace UnityEngine {
 			return clone;
 		}
 
-		static GameObject Kopie(GameObject original) {
-			GameObject kopie = (GameObject)original.MemberwiseClone();
-			kopie.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();
-			foreach (Component c in kopie.components) {
-				c.gameObject = kopie;
+		static GameObject Clone(GameObject original) {
+			GameObject copy = (GameObject)original.MemberwiseClone();
+			copy.components = original.components.Select(c => (Component)c.MemberwiseClone()).ToList();
+			foreach (Component c in copy.components) {
+				c.gameObject = copy;
 			}
-			kopie.transform.children = new List<Transform>();
-			foreach (Transform kind in original.transform.children) {
-				Kopie(kind.gameObject).transform.SetParent(kopie.transform);
+			copy.transform.children = new List<Transform>();
+			foreach (Transform child in original.transform.children) {
+				Clone(child.gameObject).transform.SetParent(copy.transform);
 			}
-			return kopie;
+			return copy;
 		}
 
 		public static void Destroy(Object obj) {
@@ -105,7 +105,7 @@ namespace UnityEngine {
 
 		/// <summary>A child by name, or null.</summary>
 		public Transform Find(string name) {
-			return children.FirstOrDefault(kind => kind.gameObject.name == name);
+			return children.FirstOrDefault(child => child.gameObject.name == name);
 		}
 	}
 
@@ -159,8 +159,8 @@ namespace UnityEngine {
 	public static class Resources {
 		/// <summary>The text file path + ".txt" under Resources/ beside the program, or null.</summary>
 		public static Object Load(string path) {
-			string bestand = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
-			return File.Exists(bestand) ? new TextAsset { name = path, text = File.ReadAllText(bestand) } : null;
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
+			return File.Exists(file) ? new TextAsset { text = File.ReadAllText(file) } : null;
 		}
 	}
 
@@ -169,7 +169,7 @@ namespace UnityEngine {
 		/// <summary>The prefs file, in the folder the program runs from.</summary>
 		const string path = "prefs.txt";
 		static Dictionary<string, string> prefs = File.Exists(path)
-			? File.ReadAllLines(path).Select(regel => regel.Split('=', 2)).ToDictionary(d => d[0], d => d[1])
+			? File.ReadAllLines(path).Select(line => line.Split('=', 2)).ToDictionary(d => d[0], d => d[1])
 			: new Dictionary<string, string>();
 
 		public static int GetInt(string key) {
