@@ -210,7 +210,6 @@ public class GameManagerCohesion : MonoBehaviour {
 	void PuzzelOpgelost(){  //speelt hoeveelheid sterren af en zet de sterren in het spel
 
         aantalmoves = HutongGames.PlayMaker.FsmVariables.GlobalVariables.GetFsmInt("aantalmoves").Value ;
-        int sterren;
         int oldsterren = 0;
         int beloning= 1;
         string einde = "WELL DONE";
